@@ -1,0 +1,619 @@
+using UnityEngine;
+using UnityEngine.UI;
+using System;
+
+/// <summary>
+/// Paints into a copy of the sprite texture under a finger, mouse or pen transform, then watches
+/// coverage to trigger the win effects and the next step.
+/// </summary>
+public class DrawnFinal : MonoBehaviour
+{
+    /// <summary>
+    /// TEXT reveals coverTex, ADDTEXT stamps muc, DEL erases, SEVEL paints in a colour re-picked
+    /// every 0.05 s, BIGCO uses a three-times radius for the hit test, and the two BOUND modes
+    /// recolour only opaque pixels.
+    /// </summary>
+    public enum MODE
+    {
+        TEXT,
+        ADDTEXT,
+        CO,
+        BIGCO,
+        DEL,
+        SEVEL,
+        YELLOWBOUND,
+        INVISIONBOUND
+    }
+    public MODE mode;
+    [Header("4 add(add text)")]
+    public Texture2D muc;
+
+    [Header("4 drawn(-_-)")]
+    public Texture2D coverTex;
+
+    [Header("just active if things active:")]
+    public GameObject[] thing2Checks;
+    /// <summary>
+    /// Brush radius in texture pixels; it also offsets the centre by R/2 and pads the dirty
+    /// rectangle on every side.
+    /// </summary>
+    public int R = 30;
+    public Color myColor;
+    public Transform pen;
+    public Transform pen1;
+    private Vector3 adjust;
+    private SpriteRenderer render;
+    private bool inReset = true;
+    private Texture2D eraseTex;
+    private Texture2D currentTex;
+
+    bool isClear;
+    bool isFill;
+    Vector3 from;
+    Vector3 to;
+    public GameObject winEffect;
+    public GameObject myPen;
+
+    public GameObject actionNext;
+    public GameObject actionNext1;
+    public GameObject currentObject;
+    public GameObject currentObject1;
+    public GameObject currentObject2;
+
+    public GameObject objectVisible;
+
+    public GameObject effect;
+    public GameObject effect1;
+
+    public AudioClip audioClip;
+
+    /// <summary>
+    /// World-to-pixel scale for the stroke modes; at 100, a world offset of 0.3 becomes 30 pixels
+    /// from the texture centre.
+    /// </summary>
+    public int fixCicle;
+
+    bool checkClear1;
+    bool checkEnd;
+    // Use this for initialization
+    void Start()
+    {
+        isFill = false;
+        checkEnd = false;
+        checkClear1 = false;
+        myColor.a = 1;
+        render = GetComponent<SpriteRenderer>();
+        // With no sprite, the canvas starts almost transparent (alpha 0.002) at coverTex size;
+        // later tests use alpha above 0.02 or 0.1, so this reads as empty.
+        if (render.sprite == null && coverTex != null)
+        {
+            currentTex = new Texture2D(coverTex.width, coverTex.height);
+            for (int i = 0;i < coverTex.width; i++)
+            {
+                for (int j = 0; j < coverTex.height; j++)
+                {
+                    currentTex.SetPixel(i, j, new Color(1,1,1,0.002f));
+
+                }
+            }
+            currentTex.Apply();
+        }
+        else
+        {
+            currentTex = render.sprite.texture;
+            currentTex.Apply();
+        }
+        if (eraseTex == null)
+        {
+            eraseTex = new Texture2D(currentTex.width, currentTex.height);
+        }
+        // Painting always goes to eraseTex, a copy, so the texture of the assigned sprite is never
+        // written to.
+        eraseTex.SetPixels(currentTex.GetPixels());
+        eraseTex.Apply();
+        render.sprite = Sprite.Create(eraseTex, new Rect(0, 0, currentTex.width, currentTex.height), new Vector2(0.5f, 0.5f));
+        // Repeats every 0.05 s for the whole lifetime, but changes the colour only in SEVEL mode.
+        InvokeRepeating("changemMaiCo", 0.05f, 0.05f);
+        Debug.Log("Color:" + eraseTex.GetPixel(0,0));
+    }
+
+    public void setAdjust(Vector3 v)
+    {
+        adjust = v;
+    }
+
+    public void setCoverText(Texture2D cover)
+    {
+        isFill = false;
+        coverTex = cover;
+    }
+    public void setCanClear(bool bo)
+    {
+        Vector3 pos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
+        pos = (pos - transform.position);
+        // Uses a scale of 10, unlike setCanFill (100) and Update (fixCicle); the bool argument is
+        // ignored.
+        int i = (int)((pos.x) * 10) + eraseTex.width / 2 - R / 2;
+        int j = (int)((pos.y) * 10) + eraseTex.height / 2 - R / 2;
+        from.x = i;
+        from.y = j;
+    }
+
+    public void setCanFill(bool bo)
+    {
+        Vector3 pos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
+        pos = (pos - transform.position);
+        int i = (int)((pos.x) * 100) + eraseTex.width / 2 - R / 2;
+        int j = (int)((pos.y) * 100) + eraseTex.height / 2 - R / 2;
+        from.x = i;
+        from.y = j;
+    }
+
+    public void setFrom(Vector3 v)
+    {
+        from = v;
+    }
+
+    bool checkActive()
+    {
+        // A null array means no gate; an empty array gives false, so painting stays off.
+        if (thing2Checks == null)
+        {
+            return true;
+        }
+        foreach (GameObject go in thing2Checks)
+        {
+            if (go.activeSelf)
+            {
+                return true;
+            }
+        }
+        return false;
+    }
+    // Update is called once per frame
+    void Update()
+    {
+        if (!checkActive())
+        {
+            return;
+        }
+        // With no pen, releasing the mouse arms inReset so the next touch starts a new stroke
+        // instead of joining the previous point.
+        if (pen == null) { 
+            if (!Input.GetMouseButton(0))
+            {
+                if(!inReset)
+                    inReset = true;
+                return;
+            }
+        }
+        if (mode == MODE.ADDTEXT)
+        {
+            // Shadows the field R with a radius of 1, so the stamp offset (int)R/2 is 0.
+            float R = 1f;
+            Vector3 pos;
+            if(pen == null)
+            {
+                pos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
+            } else
+            {
+                pos = pen.transform.position;
+            }
+            pos = (pos - transform.position);
+            int i = (int)((pos.x) * 100) + eraseTex.width / 2 - (int)R / 2;
+            int j = (int)((pos.y) * 100) + eraseTex.height / 2 - (int)R / 2;
+            // Limits the stamp to the space left before the right and top edges; i or j outside
+            // the texture still make GetPixels throw.
+            int nx = Mathf.Clamp(muc.width, 0, eraseTex.width - i);
+            int ny = Mathf.Clamp(muc.height, 0, eraseTex.height - j);
+            Debug.Log(nx + "," + ny);
+            Color[] co = muc.GetPixels(0,0, nx, ny, 0);
+            Color[] tempP = eraseTex.GetPixels(i - nx/2, j- ny / 2, nx, ny, 0);
+            // Transparent stamp pixels keep the canvas colour underneath, so only the shape of muc
+            // is drawn.
+            for (int k=0; k < co.Length; k++)
+            {
+                if(co[k].a == 0)
+                {
+                    co[k] = tempP[k];
+                }
+            }
+            eraseTex.SetPixels(i - nx / 2, j - ny / 2, nx, ny, co, 0);
+            eraseTex.Apply();
+        } else
+        {
+            Vector3 pos;
+            if (pen == null)
+            {
+                pos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
+            }
+            else
+            {
+                pos = pen.transform.position;
+            }
+            pos = (pos - transform.position);
+            int i = (int)((pos.x) * fixCicle) + eraseTex.width / 2 - R / 2;
+            int j = (int)((pos.y) * fixCicle) + eraseTex.height / 2 - R / 2;
+            to.x = i;
+            to.y = j;
+            // The first frame of a stroke uses from equal to to, so the segment is a single point
+            // and no line is drawn from the last stroke.
+            if (inReset)
+            {
+                from.x = to.x;
+                from.y = to.y;
+                inReset = false;
+            }
+            float radius = R;
+            // The naming is swapped: minX and maxX come from y and texture height, minY and maxY
+            // from x and width, and GetPixels takes (minY, minX) as (x, y).
+            int minX = (int)Mathf.Clamp(Mathf.Min(from.y, to.y) - radius, 0, eraseTex.height);
+            int minY = (int)Mathf.Clamp(Mathf.Min(from.x, to.x) - radius, 0, eraseTex.width);
+            float maxX = Mathf.Clamp(Mathf.Max(from.y, to.y) + radius, 0, eraseTex.height);
+            float maxY = Mathf.Clamp(Mathf.Max(from.x, to.x) + radius, 0, eraseTex.width);
+            int diffHorizontal = (int)(maxY - minY);
+            int diffVertical = (int)(maxX - minX);
+            // Compared with squared distance to save a sqrt; R=30 accepts pixels within 31 of the
+            // stroke segment.
+            float myMy = (R + 1) * (R + 1);
+            if(mode == MODE.BIGCO)
+            {
+                myMy = (R * 3 + 1) * (R * 3 + 1);
+            }
+
+            Color[] colors2 = eraseTex.GetPixels(minY, minX, diffHorizontal, diffVertical, 0);
+            // Same array, not a copy: in every mode but TEXT, colors3 and colors2 are one buffer.
+            Color[] colors3 = colors2;
+            if (mode == MODE.TEXT)
+            {
+                colors3 = coverTex.GetPixels(minY, minX, diffHorizontal, diffVertical, 0);
+            }
+            // Local that hides the field myColor; the cases that need the brush colour read
+            // this.myColor.
+            Color myColor = new Color(0, 0, 0, 0.002f);
+            Vector2 startPoint = new Vector2(minY, minX);
+            for(int y = 0; y < diffVertical; y++)
+            {
+                for(int x = 0; x < diffHorizontal; x++)
+                {
+                    Vector2 p = new Vector2(x, y) + startPoint;
+                    Vector2 pp = p + new Vector2(0.5f, 0.5f);
+
+                    // Check distance is within 2d circle radius
+                    var segment = pp - NearestPointStrict(new Vector2(from.x, from.y), new Vector2(to.x, to.y), pp);
+                    // Use sqrMagnitude as it's faster than magnitude (no sqrt)
+                    var distanceSqr = segment.sqrMagnitude;
+                    if (distanceSqr > myMy)
+                    { 
+                        continue;
+                    }
+                    switch (mode)
+                    {
+                        case MODE.TEXT:
+                            if (audioClip != null)
+                            {
+                                AudioManager.audioManager.PlaySingle(audioClip, true);
+                            }
+                            // Copies opaque cover pixels and leaves clear areas at near-zero
+                            // alpha, which gradually uncovers the picture.
+                            if (colors3[y * diffHorizontal + x].a != 0)
+                            {
+                                colors2[y * diffHorizontal + x] = colors3[y * diffHorizontal + x];
+                            } else
+                            {
+                                colors2[y * diffHorizontal + x] = myColor;
+                            }
+                            break;
+                        case MODE.DEL:
+                            myColor = new Color(0, 0, 0, 0.02f);
+                            // GaussFalloff stays above 0 for any finite distance, so in practice
+                            // the else branch never runs.
+                            distanceSqr = GaussFalloff(Mathf.Sqrt(distanceSqr), R);
+                            if (distanceSqr > 0)
+                            {
+                            }
+                            else
+                            {
+                                myColor = colors2[y * diffHorizontal + x];
+                            }
+                            colors2[y * diffHorizontal + x] = myColor;
+                            break;
+                        case MODE.YELLOWBOUND:
+                            this.myColor.a = 1;
+                            myColor = this.myColor;
+                            myColor.a = 1;
+                            distanceSqr = GaussFalloff(Mathf.Sqrt(distanceSqr), R);
+                            if (distanceSqr > 0)
+                            {
+                                if (!ColorDes.Compare(colors2[y * diffHorizontal + x], this.myColor))
+                                {
+                                    // Yellow goes only to pixels near the brush edge whose colour
+                                    // differs from the brush, giving an outline.
+                                    if(distanceSqr < 0.05)
+                                    {
+                                        myColor = Color.yellow;
+                                    }
+                                }
+                            }
+                            else
+                            {
+                                myColor = colors2[y * diffHorizontal + x];
+                            }
+                            // Pixels at or below alpha 0.1 are background and are never painted,
+                            // so colour stays inside the picture.
+                            if(colors2[y * diffHorizontal + x].a > 0.1f)
+                            {
+                                colors2[y * diffHorizontal + x] = myColor;
+                            }
+                            break;
+                        case MODE.INVISIONBOUND:
+                            this.myColor.a = 1;
+                            myColor = this.myColor;
+                            myColor.a = 1;
+                            distanceSqr = GaussFalloff(Mathf.Sqrt(distanceSqr), R);
+                            if (distanceSqr > 0)
+                            {
+                                if (ColorDes.Compare(colors2[y * diffHorizontal + x], this.myColor))
+                                {
+                                    myColor = ColorDes.ColorFaceUp(myColor);
+                                }
+                                else
+                                {
+                                    // Of the lighter tints, the 0.3 check runs second and
+                                    // overrides the 0.8 tint, so the further edge gets the
+                                    // stronger tint.
+                                    if(distanceSqr < 0.8f)
+                                    {
+                                        myColor.r = this.myColor.r + 0.1f;
+                                        myColor.g = this.myColor.g + 0.1f;
+                                        myColor.b = this.myColor.b + 0.1f;
+                                        myColor.a = 0.8f;
+                                    }
+                                    if (distanceSqr < 0.3f)
+                                    {
+                                        myColor.r = this.myColor.r + 0.2f;
+                                        myColor.g = this.myColor.g + 0.2f;
+                                        myColor.b = this.myColor.b + 0.2f;
+                                        myColor.a = 0.5f;
+                                    }
+                                }
+                            }
+                            else
+                            {
+                                myColor = colors2[y * diffHorizontal + x];
+                            }
+                            if (colors2[y * diffHorizontal + x].a > 0.1f)
+                            {
+                                colors2[y * diffHorizontal + x] = myColor;
+                            }
+                            break;
+                        default:
+                            myColor = this.myColor;
+                            myColor.a = 1;
+                            distanceSqr = GaussFalloff(Mathf.Sqrt(distanceSqr), R);
+                            if (distanceSqr > 0)
+                            {
+                            }
+                            else
+                            {
+                                myColor = colors2[y * diffHorizontal + x];
+                            }
+                            if (colors2[y * diffHorizontal + x].a > 0.1f)
+                            {
+                                colors2[y * diffHorizontal + x] = myColor;
+                            }
+                            break;
+                    }
+                }
+            }
+
+            eraseTex.SetPixels(minY, minX, diffHorizontal, diffVertical, colors2, 0);
+            eraseTex.Apply();
+            // The next frame's segment starts here, so fast moves draw continuous lines.
+            from = to;
+        }
+
+        // Two stages: fill until checkFill passes, then (after a pen1 swap into DEL mode) erase
+        // until checkClear passes.
+        if (!checkEnd)
+        {
+            if (!isFill)
+            {
+                checkFill();
+            }
+            else
+            {
+                checkEnd = true;
+                if(currentObject != null)
+                {
+                    Destroy(currentObject);
+                }
+                if(effect != null)
+                {
+                    var k = Instantiate(effect, new Vector3(0, 0), Quaternion.identity) as GameObject;
+                    Destroy(k, 5);
+                }
+                if (actionNext != null)
+                {
+                    actionNext.SetActive(true);
+                }
+                // objectVisible must be set whenever pen1 is.
+                if (pen1 != null)
+                {
+                    pen = pen1;
+                    objectVisible.SetActive(false);
+                    Invoke("Wait", 0.5f);
+                }
+            }
+        } else
+        {
+            if (!isClear)
+            {
+                checkClear();
+            }
+            else
+            {
+                if (!checkClear1)
+                {
+                    checkClear1 = true;
+                    actionNext1.SetActive(true);
+                    if (currentObject2 != null)
+                    {
+                        Destroy(currentObject2);
+                    }
+                    currentObject1.SetActive(false);
+                    var k = Instantiate(effect1, transform.position, Quaternion.identity) as GameObject;
+                    Destroy(k, 5);
+                }
+            }
+        }
+    }
+    public void Wait()
+    {
+        mode = MODE.DEL;
+    }
+
+    void changemMaiCo()
+    {
+        if(mode == MODE.SEVEL)
+        {
+            myColor = new Color(UnityEngine.Random.Range(0, 1f), UnityEngine.Random.Range(0, 1f), UnityEngine.Random.Range(0, 1f), 1);
+        }
+    }
+
+    public void clearEraseTex()
+    {
+        Color a = new Color(1, 1, 1, 0.002f);
+        for (int i = 0; i < eraseTex.height; i++)
+        {
+            for (int j = 0; j < eraseTex.width; j++)
+            {
+                eraseTex.SetPixel(j, i, a);
+            }
+        }
+        eraseTex.Apply();
+    }
+    public bool checkClear()
+    {
+        // Samples a 10x10 grid; a texture narrower or shorter than 10 pixels gives a step of 0 and
+        // the loop never ends.
+        int constant = eraseTex.width / 10;
+        int constant2 = eraseTex.height / 10;
+        isClear = true;
+        for (int i = 0; i < eraseTex.width; i += constant)
+        {
+            for (int j = 0; j < eraseTex.height; j += constant2)
+            {
+                if (eraseTex.GetPixel(i, j).a > 0.02f)
+                {
+                    isClear = false;
+                    return false;
+                }
+            }
+        }
+        // Snaps the texture to the empty canvas colour once the sampled points are below alpha
+        // 0.02.
+        clearEraseTex();
+        return true;
+    }
+    public bool checkFill()
+    {
+        int constant = eraseTex.width / 10;
+        int constant2 = eraseTex.height / 10;
+        isFill = true;
+        int check = 0, check1=0;
+        for (int i = 0; i < eraseTex.width; i += constant)
+        {
+            for (int j = 0; j < eraseTex.height; j += constant2)
+            {
+                if (coverTex.GetPixel(i, j).a > 0.02f)
+                {
+                        check1++;
+                    if (eraseTex.GetPixel(i, j) != coverTex.GetPixel(i, j))
+                    {
+                        check++;
+                    }
+                }
+            }
+        }
+
+        // Counts only opaque cover samples; passes when at most 10% differ. With no opaque
+        // samples, 0/0 is NaN, which fails the > test, so it passes.
+        float aa = (float)check / (float)check1;
+        if (aa > 0.1f)
+        {
+            isFill = false;
+            return false;
+        }
+        // Once the test passes, the exact cover replaces the painting so any missed pixels
+        // disappear.
+        eraseTex.SetPixels(coverTex.GetPixels());
+        eraseTex.Apply();
+        isFill = true;
+        if(isFill)
+        {
+            if (winEffect != null)
+            {
+                Instantiate(winEffect, Vector3.zero, Quaternion.identity);
+            }
+            if(myPen != null)
+            {
+                myPen.transform.position = Vector3.zero;
+                myPen.SetActive(false);
+            }
+            inReset = true;
+        }
+        return true;
+    }
+
+    static Vector2 Normalize(Vector2 p)
+    {
+        var magnitude = p.magnitude;
+        return p / magnitude;
+    }
+    static float GaussFalloff(float distance, float inRadius)
+    {
+        // Falls from about 0.94 at distance 0 to 360^-1.01 (about 0.003) at distance R, and never
+        // reaches 0.
+        return Mathf.Clamp01(Mathf.Pow(360, -Mathf.Pow(distance / inRadius, 2.5f) - 0.01f));
+    }
+    static Vector2 NearestPointStrict(Vector2 lineStart, Vector2 lineEnd, Vector2 point)
+    {
+        var lineDirection = lineEnd - lineStart;
+        var lineDirectionNormalized = Normalize(lineDirection);
+        // The divisor is 1 for a unit direction; the projection is clamped to the segment length
+        // so ends act like round caps.
+        var closestPoint = Vector2.Dot(point - lineStart, lineDirectionNormalized) / Vector2.Dot(lineDirectionNormalized, lineDirectionNormalized);
+        return lineStart + (Mathf.Clamp(closestPoint, 0.0f, lineDirection.magnitude) * lineDirectionNormalized);
+    }
+
+    public void Reset()
+    {
+        inReset = true;
+    }
+
+    public void changeAllText(Texture2D inputText)
+    {
+        if(eraseTex != null)
+        {
+            // Writes only inputText's area; a larger input throws and a smaller one leaves the
+            // rest as it was.
+            for(int i = 0; i < inputText.width; i++)
+            {
+                for (int j = 0; j < inputText.height; j++)
+                {
+                    eraseTex.SetPixel(i, j, inputText.GetPixel(i,j));
+                }
+            }
+            eraseTex.Apply();
+        } else
+        {
+            SetText(Sprite.Create(inputText, new Rect(0, 0, inputText.width, inputText.height), new Vector2(0.5f, 0.5f)));
+        }
+    }
+
+    public void SetText(Sprite inputSprite)
+    {
+        gameObject.GetComponent<SpriteRenderer>().sprite = inputSprite;
+    }
+}
