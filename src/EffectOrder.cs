@@ -7,10 +7,9 @@ public class EffectOrder : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
         GetComponent<Renderer>().sortingOrder = sortingOrder;
-        // The index is fixed to 0..4, so a list with 1 to 4 clips can go out of range.
         if(listHanhDong.Length > 0)
         {
-            AudioManager.audioManager.PlaySingle(listHanhDong[UnityEngine.Random.Range(0,5)], false);
+            AudioManager.audioManager.PlaySingle(listHanhDong[UnityEngine.Random.Range(0,listHanhDong.Length)], false);
         }
 	}
 	
