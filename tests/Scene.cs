@@ -9,6 +9,7 @@ public abstract class Scene
 {
     protected readonly AudioManager audio;
     protected readonly Animator curtain;
+    float mark;
 
     protected Scene()
     {
@@ -45,15 +46,31 @@ public abstract class Scene
 
     protected static AudioClip Clip(string name, float seconds = 1) => AudioClip.Create(name, (int)(seconds * 1000), 1, 1000, false);
 
-    /// <summary>Presses at a world point and drags in steps to another, keeping the pointer held.</summary>
-    protected static void Drag(float fromX, float fromY, float toX, float toY)
-    {
-        Host.Press(fromX * 100, fromY * 100);
-        for (int step = 1; step <= 10; step++)
-        {
-            Host.Move((fromX + (toX - fromX) * step / 10) * 100, (fromY + (toY - fromY) * step / 10) * 100);
-        }
-    }
-
     protected static void TapAt(float x, float y) => Host.Tap(x * 100, y * 100);
+
+    protected static bool Marker(GameObject item) => item.transform.GetChild(0).gameObject.activeSelf;
+
+    /// <summary>Marks now as the moment that At counts from.</summary>
+    protected void Mark() => mark = Time.time;
+
+    /// <summary>Runs frames until the given seconds after the mark.</summary>
+    protected void At(float seconds) => Host.Run(mark + seconds - Time.time);
+
+    /// <summary>
+    /// The "ManDen" curtain plays from on seconds after the mark; at swap, hidden gives way to shown;
+    /// a second later the curtain stops.
+    /// </summary>
+    protected void CurtainSwap(float on, float swap, GameObject hidden, params GameObject[] shown)
+    {
+        At(on - 0.1f);
+        Assert.False(curtain.enabled);
+        At(on + 0.1f);
+        Assert.True(curtain.enabled);
+        Assert.True(hidden.activeSelf);
+        At(swap + 0.1f);
+        Assert.False(hidden.activeSelf);
+        Assert.All(shown, s => Assert.True(s.activeSelf));
+        At(swap + 1.1f);
+        Assert.False(curtain.enabled);
+    }
 }

@@ -14,7 +14,8 @@ public class iTween : MonoBehaviour
     }
 
     string kind;
-    float start, time;
+    double start;
+    float time;
     EaseType ease;
     Action<float> apply;
     bool done;
@@ -54,7 +55,7 @@ public class iTween : MonoBehaviour
         iTween tween = target.components.Find(c => c is iTween t && t.kind == kind && !t.done) as iTween ?? target.AddComponent<iTween>();
         tween.kind = kind;
         tween.apply = apply;
-        tween.start = Time.time;
+        tween.start = Time.now;
         tween.time = args.ContainsKey("time") ? Convert.ToSingle(args["time"]) : 1f;
         tween.ease = args.ContainsKey("easetype") ? (EaseType)args["easetype"] : EaseType.linear;
         if (tween.time <= 0)
@@ -69,7 +70,8 @@ public class iTween : MonoBehaviour
         {
             return;
         }
-        float p = Mathf.Clamp01((Time.time - start) / time);
+        // Counts as the coroutines do, so a wait as long as the tween finds it ended.
+        float p = Mathf.Clamp01((float)((Time.now - start + 1e-4) / time));
         if (p >= 1)
         {
             Finish();
