@@ -29,7 +29,6 @@ namespace GoogleMobileAds.Api
     {
         public static readonly List<BannerView> created = new List<BannerView>();
 
-        public readonly string adUnitId;
         public int loadRequests;
 
         /// <summary>A loaded banner shows until it is hidden.</summary>
@@ -37,7 +36,6 @@ namespace GoogleMobileAds.Api
 
         public BannerView(string adUnitId, AdSize adSize, AdPosition position)
         {
-            this.adUnitId = adUnitId;
             created.Add(this);
             Console.WriteLine($"[ads] banner {adUnitId} at {position}");
         }
@@ -66,13 +64,11 @@ namespace GoogleMobileAds.Api
     {
         public static readonly List<InterstitialAd> created = new List<InterstitialAd>();
 
-        public readonly string adUnitId;
         public int timesShown;
         int loadFrame = -1;
 
         public InterstitialAd(string adUnitId)
         {
-            this.adUnitId = adUnitId;
             created.Add(this);
             Console.WriteLine($"[ads] interstitial {adUnitId}");
         }

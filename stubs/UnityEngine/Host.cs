@@ -29,15 +29,13 @@ namespace UnityEngine
         }
 
         const double Early = 1e-4;
+        const float FrameTime = 0.02f;
         internal static readonly List<GameObject> objects = new List<GameObject>();
         static readonly List<Routine> routines = new List<Routine>();
         static readonly List<Call> calls = new List<Call>();
         static readonly List<(Object obj, double due)> destroys = new List<(Object, double)>();
         static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
         static GameObject pressed;
-
-        /// <summary>The length of one frame in seconds.</summary>
-        public static float frameTime = 0.02f;
 
         /// <summary>The last address that Application.OpenURL opened.</summary>
         public static string openedURL;
@@ -49,8 +47,8 @@ namespace UnityEngine
         public static void Frame()
         {
             Time.frameCount++;
-            Time.deltaTime = frameTime;
-            Time.now += frameTime;
+            Time.deltaTime = FrameTime;
+            Time.now += FrameTime;
             SendMouse();
             foreach (MonoBehaviour b in Behaviours().Where(b => !b.awoken))
             {

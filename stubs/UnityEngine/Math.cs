@@ -67,7 +67,7 @@ namespace UnityEngine
 
     public struct Quaternion
     {
-        public float x, y, z, w;
+        public float w;
 
         public static Quaternion identity => new Quaternion { w = 1 };
     }
