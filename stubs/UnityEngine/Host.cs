@@ -205,7 +205,7 @@ namespace UnityEngine
             }
         }
 
-        /// <summary>A coroutine stops when its object is destroyed or no longer active.</summary>
+        /// <summary>A coroutine stops when its object is destroyed or no longer active, even in its own step.</summary>
         static void RunRoutines()
         {
             foreach (Routine routine in routines.ToList())
@@ -220,6 +220,8 @@ namespace UnityEngine
                 }
             }
         }
+
+        internal static void StopRoutines() => routines.RemoveAll(r => !r.owner.gameObject.activeInHierarchy);
 
         internal static void Invoke(MonoBehaviour owner, string method, float time, float repeat) =>
             calls.Add(new Call { owner = owner, method = method, due = Time.now + time, repeat = repeat });

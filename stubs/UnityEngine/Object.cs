@@ -65,7 +65,15 @@ namespace UnityEngine
 
         public bool activeInHierarchy => activeSelf && (transform.parent is null || transform.parent.gameObject.activeInHierarchy);
 
-        public void SetActive(bool value) => activeSelf = value;
+        /// <summary>Deactivating stops the coroutines of the behaviours it hides.</summary>
+        public void SetActive(bool value)
+        {
+            activeSelf = value;
+            if (!value)
+            {
+                Host.StopRoutines();
+            }
+        }
 
         public T AddComponent<T>() where T : Component
         {
