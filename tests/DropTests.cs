@@ -39,8 +39,6 @@ public class DropTests : Scene
         Assert.False(drag.check2 || hand.activeSelf);
     }
 
-    bool Sparkled => GameObject.Find("Sparkle(Clone)") != null;
-
     Vector3 position => item.transform.position;
 
     [Theory, InlineData(false), InlineData(true)]

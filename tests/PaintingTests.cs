@@ -58,7 +58,7 @@ public class PaintingTests : Scene
         Stroke(-25, 0, 25, 0);
         Assert.False(board.actionNext.activeSelf);
         Stroke(-25, 15, 25, 15);
-        Assert.True(board.actionNext.activeSelf && board.currentObject == null && GameObject.Find("Win(Clone)") != null && GameObject.Find("Sparkle(Clone)") != null);
+        Assert.True(board.actionNext.activeSelf && board.currentObject == null && GameObject.Find("Win(Clone)") != null && Sparkled);
         Assert.False(board.objectVisible.activeSelf);
         Host.Run(0.6f);
         Assert.Equal(DrawnFinal.MODE.DEL, board.mode);

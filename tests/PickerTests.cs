@@ -94,7 +94,7 @@ public class PickerTests : Scene
         At(1.05f);
         Assert.Null(GameObject.Find("copy(Clone)"));
         Assert.Same(sprites[1], boy.GetComponent<SpriteRenderer>().sprite);
-        Assert.True(manager.btnChupAnh.activeSelf && GameObject.Find("Sparkle(Clone)") != null);
+        Assert.True(manager.btnChupAnh.activeSelf && Sparkled);
 
         manager.btnChupAnh.SetActive(false);
         manager.OnClickListNvNam(2);

@@ -48,6 +48,9 @@ public abstract class Scene
 
     protected static void TapAt(float x, float y) => Host.Tap(x * 100, y * 100);
 
+    /// <summary>Whether a copy of an object named "Sparkle" has been made and is still there.</summary>
+    protected static bool Sparkled => GameObject.Find("Sparkle(Clone)") != null;
+
     protected static bool Marker(GameObject item) => item.transform.GetChild(0).gameObject.activeSelf;
 
     /// <summary>Marks now as the moment that At counts from.</summary>

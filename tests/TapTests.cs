@@ -14,8 +14,6 @@ public class TapTests : Scene
         panel2 = Make("panel2", active: false);
     }
 
-    bool Sparkled => GameObject.Find("Sparkle(Clone)") != null;
-
     static GameObject Hidden(string name) => Make(name, active: false);
 
     [Fact]
