@@ -202,10 +202,12 @@ public class DrawnFinal : MonoBehaviour
             pos = (pos - transform.position);
             int i = (int)((pos.x) * 100) + eraseTex.width / 2 - (int)R / 2;
             int j = (int)((pos.y) * 100) + eraseTex.height / 2 - (int)R / 2;
-            // Limits the stamp to the space left before the right and top edges; i or j outside
-            // the texture still make GetPixels throw.
-            int nx = Mathf.Clamp(muc.width, 0, eraseTex.width - i);
-            int ny = Mathf.Clamp(muc.height, 0, eraseTex.height - j);
+            // Keeps the centre on the texture and limits the stamp to the space left before each
+            // edge, so a stamp at or past an edge is clipped or empty.
+            i = Mathf.Clamp(i, 0, eraseTex.width);
+            j = Mathf.Clamp(j, 0, eraseTex.height);
+            int nx = Mathf.Clamp(muc.width, 0, Mathf.Min(eraseTex.width - i, 2 * i));
+            int ny = Mathf.Clamp(muc.height, 0, Mathf.Min(eraseTex.height - j, 2 * j));
             Debug.Log(nx + "," + ny);
             Color[] co = muc.GetPixels(0,0, nx, ny, 0);
             Color[] tempP = eraseTex.GetPixels(i - nx/2, j- ny / 2, nx, ny, 0);
@@ -244,7 +246,8 @@ public class DrawnFinal : MonoBehaviour
                 from.y = to.y;
                 inReset = false;
             }
-            float radius = R;
+            // The big brush reaches three times as far, so its rectangle is padded as far.
+            float radius = mode == MODE.BIGCO ? R * 3 : R;
             // The naming is swapped: minX and maxX come from y and texture height, minY and maxY
             // from x and width, and GetPixels takes (minY, minX) as (x, y).
             int minX = (int)Mathf.Clamp(Mathf.Min(from.y, to.y) - radius, 0, eraseTex.height);
@@ -580,6 +583,11 @@ public class DrawnFinal : MonoBehaviour
     static Vector2 NearestPointStrict(Vector2 lineStart, Vector2 lineEnd, Vector2 point)
     {
         var lineDirection = lineEnd - lineStart;
+        // A still pen gives a segment of one point, which is its own nearest point.
+        if (lineDirection.sqrMagnitude == 0)
+        {
+            return lineStart;
+        }
         var lineDirectionNormalized = Normalize(lineDirection);
         // The divisor is 1 for a unit direction; the projection is clamped to the segment length
         // so ends act like round caps.

@@ -91,6 +91,9 @@ public class PaintingTests : Scene
         Assert.Equal(Grey, Pixel(board, 26, 25));
         Assert.Equal(Red, Pixel(board, 32, 25));
         Assert.Equal(Red, Pixel(board, 26, 26));
+        Host.Tap(-28, 0);
+        Host.Tap(50, -50);
+        Assert.Equal(Red, Pixel(board, 0, 30));
     }
 
     [Theory, InlineData(DrawnFinal.MODE.CO), InlineData(DrawnFinal.MODE.BIGCO), InlineData(DrawnFinal.MODE.DEL)]
@@ -99,7 +102,7 @@ public class PaintingTests : Scene
         DrawnFinal board = Board(mode);
         Stroke(-10, 0, 0, 0);
         Assert.Equal(mode == DrawnFinal.MODE.DEL ? new Color(0, 0, 0, 0.02f) : Red, Pixel(board, 20, 25));
-        Assert.Equal(mode == DrawnFinal.MODE.BIGCO ? Red : Grey, Pixel(board, 5, 15));
+        Assert.Equal(mode == DrawnFinal.MODE.BIGCO ? Red : Grey, Pixel(board, 20, 1));
         Assert.Equal(mode == DrawnFinal.MODE.DEL ? 0.02f : 0, Pixel(board, 32, 25).a);
     }
 
@@ -125,7 +128,7 @@ public class PaintingTests : Scene
         board.mode = DrawnFinal.MODE.INVISIONBOUND;
         Stroke(-10, -20, 0, -20);
         Assert.Equal(Red, Pixel(board, 20, 5));
-        Assert.Equal(new Color(1.1f, 0.1f, 0.1f, 0.8f), Pixel(board, 20, 8));
+        Assert.Equal(new Color(1.1f, 0.1f, 0.1f, 0.8f), Pixel(board, 13, 8));
         Assert.Equal(new Color(1.2f, 0.2f, 0.2f, 0.5f), Pixel(board, 20, 10));
     }
 
@@ -142,6 +145,7 @@ public class PaintingTests : Scene
         Assert.Equal(Red, Pixel(board, 20, 45));
         Stroke(-20, -20, -20, -20);
         Assert.Equal(Grey, Pixel(board, 15, 25));
+        Assert.Equal(Red, Pixel(board, 5, 5));
     }
 
     [Fact]

@@ -139,6 +139,8 @@ namespace UnityEngine
 
         public static float Min(float a, float b) => a < b ? a : b;
 
+        public static int Min(int a, int b) => a < b ? a : b;
+
         public static float Max(float a, float b) => a > b ? a : b;
 
         public static float Pow(float f, float p) => (float)Math.Pow(f, p);
