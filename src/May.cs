@@ -8,6 +8,7 @@ public class May : MonoBehaviour
     public GameObject groupTraiTim;
     public AudioClip audioClip;
     public static int dem;
+    bool flown;
 
     // Use this for initialization
     void Start()
@@ -31,7 +32,12 @@ public class May : MonoBehaviour
         {
             Destroy(transform.GetChild(0).gameObject);
         }
-        StartCoroutine(DelayTime());
+        // Only the first tap starts the flight, so each object is counted once.
+        if (!flown)
+        {
+            flown = true;
+            StartCoroutine(DelayTime());
+        }
     }
     IEnumerator DelayTime()
     {

@@ -44,7 +44,8 @@ public class TraiTi : MonoBehaviour
     IEnumerator DelayTime()
     {
         yield return new WaitForSeconds(3);
-        if (transform.childCount != 0)
+        // A balloon already popped by a tap keeps its child hidden.
+        if (transform.childCount != 0 && transform.GetComponent<SpriteRenderer>().enabled)
         {
             transform.GetChild(0).gameObject.SetActive(true);
         }

@@ -53,14 +53,16 @@ public class TapTests : Scene
     {
         GameObject balloon = Item("balloon", 1, 0), light = Hidden("light");
         balloon.transform.GetChild(0).gameObject.SetActive(false);
-        TraiTi ti = balloon.AddComponent<TraiTi>();
-        (ti.effect, ti.anhsang) = (sparkle, light);
+        TraiTi ti = balloon.AddComponent<TraiTi>(), early = Item("early", -1, 0).AddComponent<TraiTi>();
+        (ti.effect, ti.anhsang, early.effect, early.anhsang) = (sparkle, light, sparkle, light);
         Host.Frame();
+        TapAt(-1, 0);
         Mark();
         At(2.9f);
         Assert.False(Marker(balloon));
         At(3.1f);
         Assert.True(Marker(balloon));
+        Assert.False(Marker(early.gameObject));
         At(14.9f);
         Assert.False(light.activeSelf);
         At(15.1f);
@@ -145,6 +147,7 @@ public class TapTests : Scene
         {
             TapAt(i - 2, -2);
         }
+        TapAt(-1, -2);
         Host.Run(2.1f);
         Assert.False(heart.activeSelf);
         Assert.Equal(1, birds[0].transform.childCount);
