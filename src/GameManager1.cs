@@ -10,11 +10,10 @@ public class GameManager1 : MonoBehaviour {
 
     void Awake()
     {
-        // Destroy(GM1) removes only the old component, not its GameObject; the new copy is then
-        // kept but never set as GM1.
+        // The first instance stays GM1 and a later copy removes its own GameObject.
         if (GM1 != null)
         {
-            Destroy(GM1);
+            Destroy(gameObject);
         }
         else
         {

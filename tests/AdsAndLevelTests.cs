@@ -163,6 +163,7 @@ public class AdsAndLevelTests : Scene
 
         GameObject second = Make("MainStatic2");
         second.AddComponent<MainStatic>();
+        Make("GM1 again").AddComponent<GameManager1>();
         Host.Frame();
         Assert.True(second == null);
         Application.LoadLevel("Home");
