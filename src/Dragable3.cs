@@ -10,6 +10,7 @@ public class Dragable3 : MonoBehaviour
     public bool check;
     float distance = 10;
     Vector3 posStart;
+    bool returning;
     public GameObject banTayNext,currentBanTay;
     public bool check2;
     public AudioClip audioClip, audioClip1;
@@ -43,7 +44,11 @@ public class Dragable3 : MonoBehaviour
             }
 
             check = true;
-            posStart = transform.position;
+            // A press during the return keeps the spot the item was heading back to.
+            if (!returning)
+            {
+                posStart = transform.position;
+            }
             // banTayNext must be assigned here and in OnMouseUp. Only currentBanTay is optional.
             banTayNext.SetActive(true);
             if (currentBanTay != null)
@@ -78,6 +83,7 @@ public class Dragable3 : MonoBehaviour
             }
 
             check = false;
+            returning = true;
             iTween.MoveTo(transform.gameObject, iTween.Hash("position", posStart, "time", 0.5f, "easetype", iTween.EaseType.linear));
             StartCoroutine(DelayTime());
             banTayNext.SetActive(false);
@@ -85,12 +91,14 @@ public class Dragable3 : MonoBehaviour
     }
 
     /// <summary>
-    /// currentBanTay comes back only after the 0.5 s return tween.
+    /// currentBanTay comes back only after the 0.5 s return tween, and not while the item is held
+    /// again.
     /// </summary>
     IEnumerator DelayTime()
     {
         yield return new WaitForSeconds(0.5f);
-        if (currentBanTay != null)
+        returning = false;
+        if (currentBanTay != null && !check)
         {
             currentBanTay.gameObject.SetActive(true);
         }

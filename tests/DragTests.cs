@@ -124,6 +124,16 @@ public class DragTests : Scene
         Assert.True(current.activeSelf);
 
         PressAndMove();
+        Host.Release();
+        Host.Run(0.2f);
+        Host.Press(position.x * 100, position.y * 100);
+        Host.Run(0.4f);
+        Assert.False(current.activeSelf);
+        Host.Release();
+        Host.Run(0.6f);
+        Assert.Equal(new Vector3(-3, 0), position);
+
+        PressAndMove();
         drag.MoveStart();
         Assert.Equal(new Vector3(-3, 0), position);
     }
