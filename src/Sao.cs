@@ -45,13 +45,13 @@ public class Sao : MonoBehaviour
         col.gameObject.GetComponent<SpriteRenderer>().enabled = true;
         GameObject effectClone = Instantiate(effect, col.gameObject.transform.position, Quaternion.identity);
         Destroy(effectClone, 5);
-        dem++;
+        int hit = ++dem;
         
 
         yield return new WaitForSeconds(1);
-        // Checked after the 1 s wait. dem counts hits across all instances, so the ending starts
-        // at the twelfth.
-        if (dem >= 12)
+        // Checked after the 1 s wait. dem counts hits across all instances, and only the twelfth
+        // hit's own count starts the ending, so it runs once.
+        if (hit == 12)
         {
             // hinhTraiTim fades to transparent over 1 s while hinhtraiTim1 appears.
             iTween.ColorTo(hinhTraiTim, iTween.Hash("color", new Color(1f, 1f, 1f, 0), "time", 1f, "easetype", iTween.EaseType.linear));
