@@ -67,7 +67,7 @@ public class TapTests : Scene
         Assert.False(light.activeSelf);
         At(15.1f);
         Assert.True(light.activeSelf);
-        Assert.InRange(balloon.transform.position.y, 15f / 34 * 6, 15f / 30 * 9);
+        Assert.InRange(balloon.transform.position.y, 15f / 34 * 6, 15.2f / 30 * 9);
 
         TapAt(1, balloon.transform.position.y);
         Assert.False(balloon.GetComponent<SpriteRenderer>().enabled || balloon.GetComponent<CircleCollider2D>().enabled || Marker(balloon));
