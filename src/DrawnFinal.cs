@@ -73,14 +73,14 @@ public class DrawnFinal : MonoBehaviour
     /// </summary>
     public int fixCicle;
 
-    bool checkClear1;
+    bool clearEnded;
     bool checkEnd;
     // Use this for initialization
     void Start()
     {
         isFill = false;
         checkEnd = false;
-        checkClear1 = false;
+        clearEnded = false;
         myColor.a = 1;
         render = GetComponent<SpriteRenderer>();
         // With no sprite, the canvas starts almost transparent (alpha 0.002) at coverTex size;
@@ -113,7 +113,7 @@ public class DrawnFinal : MonoBehaviour
         eraseTex.Apply();
         render.sprite = Sprite.Create(eraseTex, new Rect(0, 0, currentTex.width, currentTex.height), new Vector2(0.5f, 0.5f));
         // Repeats every 0.05 s for the whole lifetime, but changes the colour only in SEVEL mode.
-        InvokeRepeating("changemMaiCo", 0.05f, 0.05f);
+        InvokeRepeating("changeBrushColor", 0.05f, 0.05f);
         Debug.Log("Color:" + eraseTex.GetPixel(0,0));
     }
 
@@ -248,33 +248,29 @@ public class DrawnFinal : MonoBehaviour
             }
             // The big brush reaches three times as far, so its rectangle is padded as far.
             float radius = mode == MODE.BIGCO ? R * 3 : R;
-            // The naming is swapped: minX and maxX come from y and texture height, minY and maxY
-            // from x and width, and GetPixels takes (minY, minX) as (x, y).
-            int minX = (int)Mathf.Clamp(Mathf.Min(from.y, to.y) - radius, 0, eraseTex.height);
-            int minY = (int)Mathf.Clamp(Mathf.Min(from.x, to.x) - radius, 0, eraseTex.width);
-            float maxX = Mathf.Clamp(Mathf.Max(from.y, to.y) + radius, 0, eraseTex.height);
-            float maxY = Mathf.Clamp(Mathf.Max(from.x, to.x) + radius, 0, eraseTex.width);
-            int diffHorizontal = (int)(maxY - minY);
-            int diffVertical = (int)(maxX - minX);
+            int minY = (int)Mathf.Clamp(Mathf.Min(from.y, to.y) - radius, 0, eraseTex.height);
+            int minX = (int)Mathf.Clamp(Mathf.Min(from.x, to.x) - radius, 0, eraseTex.width);
+            float maxY = Mathf.Clamp(Mathf.Max(from.y, to.y) + radius, 0, eraseTex.height);
+            float maxX = Mathf.Clamp(Mathf.Max(from.x, to.x) + radius, 0, eraseTex.width);
+            int diffHorizontal = (int)(maxX - minX);
+            int diffVertical = (int)(maxY - minY);
             // Compared with squared distance to save a sqrt; R=30 accepts pixels within 31 of the
             // stroke segment.
-            float myMy = (R + 1) * (R + 1);
+            float radiusSqr = (R + 1) * (R + 1);
             if(mode == MODE.BIGCO)
             {
-                myMy = (R * 3 + 1) * (R * 3 + 1);
+                radiusSqr = (R * 3 + 1) * (R * 3 + 1);
             }
 
-            Color[] colors2 = eraseTex.GetPixels(minY, minX, diffHorizontal, diffVertical, 0);
-            // Same array, not a copy: in every mode but TEXT, colors3 and colors2 are one buffer.
-            Color[] colors3 = colors2;
+            Color[] colors = eraseTex.GetPixels(minX, minY, diffHorizontal, diffVertical, 0);
+            // Same array, not a copy: outside TEXT mode, coverColors and colors are one buffer.
+            Color[] coverColors = colors;
             if (mode == MODE.TEXT)
             {
-                colors3 = coverTex.GetPixels(minY, minX, diffHorizontal, diffVertical, 0);
+                coverColors = coverTex.GetPixels(minX, minY, diffHorizontal, diffVertical, 0);
             }
-            // Local that hides the field myColor; the cases that need the brush colour read
-            // this.myColor.
-            Color myColor = new Color(0, 0, 0, 0.002f);
-            Vector2 startPoint = new Vector2(minY, minX);
+            Color color = new Color(0, 0, 0, 0.002f);
+            Vector2 startPoint = new Vector2(minX, minY);
             for(int y = 0; y < diffVertical; y++)
             {
                 for(int x = 0; x < diffHorizontal; x++)
@@ -286,7 +282,7 @@ public class DrawnFinal : MonoBehaviour
                     var segment = pp - NearestPointStrict(new Vector2(from.x, from.y), new Vector2(to.x, to.y), pp);
                     // Use sqrMagnitude as it's faster than magnitude (no sqrt)
                     var distanceSqr = segment.sqrMagnitude;
-                    if (distanceSqr > myMy)
+                    if (distanceSqr > radiusSqr)
                     { 
                         continue;
                     }
@@ -299,16 +295,16 @@ public class DrawnFinal : MonoBehaviour
                             }
                             // Copies opaque cover pixels and leaves clear areas at near-zero
                             // alpha, which gradually uncovers the picture.
-                            if (colors3[y * diffHorizontal + x].a != 0)
+                            if (coverColors[y * diffHorizontal + x].a != 0)
                             {
-                                colors2[y * diffHorizontal + x] = colors3[y * diffHorizontal + x];
+                                colors[y * diffHorizontal + x] = coverColors[y * diffHorizontal + x];
                             } else
                             {
-                                colors2[y * diffHorizontal + x] = myColor;
+                                colors[y * diffHorizontal + x] = color;
                             }
                             break;
                         case MODE.DEL:
-                            myColor = new Color(0, 0, 0, 0.02f);
+                            color = new Color(0, 0, 0, 0.02f);
                             // GaussFalloff stays above 0 for any finite distance, so in practice
                             // the else branch never runs.
                             distanceSqr = GaussFalloff(Mathf.Sqrt(distanceSqr), R);
@@ -317,48 +313,48 @@ public class DrawnFinal : MonoBehaviour
                             }
                             else
                             {
-                                myColor = colors2[y * diffHorizontal + x];
+                                color = colors[y * diffHorizontal + x];
                             }
-                            colors2[y * diffHorizontal + x] = myColor;
+                            colors[y * diffHorizontal + x] = color;
                             break;
                         case MODE.YELLOWBOUND:
                             this.myColor.a = 1;
-                            myColor = this.myColor;
-                            myColor.a = 1;
+                            color = this.myColor;
+                            color.a = 1;
                             distanceSqr = GaussFalloff(Mathf.Sqrt(distanceSqr), R);
                             if (distanceSqr > 0)
                             {
-                                if (!ColorDes.Compare(colors2[y * diffHorizontal + x], this.myColor))
+                                if (!ColorDes.Compare(colors[y * diffHorizontal + x], this.myColor))
                                 {
                                     // Yellow goes only to pixels near the brush edge whose colour
                                     // differs from the brush, giving an outline.
                                     if(distanceSqr < 0.05)
                                     {
-                                        myColor = Color.yellow;
+                                        color = Color.yellow;
                                     }
                                 }
                             }
                             else
                             {
-                                myColor = colors2[y * diffHorizontal + x];
+                                color = colors[y * diffHorizontal + x];
                             }
                             // Pixels at or below alpha 0.1 are background and are never painted,
                             // so colour stays inside the picture.
-                            if(colors2[y * diffHorizontal + x].a > 0.1f)
+                            if(colors[y * diffHorizontal + x].a > 0.1f)
                             {
-                                colors2[y * diffHorizontal + x] = myColor;
+                                colors[y * diffHorizontal + x] = color;
                             }
                             break;
                         case MODE.INVISIONBOUND:
                             this.myColor.a = 1;
-                            myColor = this.myColor;
-                            myColor.a = 1;
+                            color = this.myColor;
+                            color.a = 1;
                             distanceSqr = GaussFalloff(Mathf.Sqrt(distanceSqr), R);
                             if (distanceSqr > 0)
                             {
-                                if (ColorDes.Compare(colors2[y * diffHorizontal + x], this.myColor))
+                                if (ColorDes.Compare(colors[y * diffHorizontal + x], this.myColor))
                                 {
-                                    myColor = ColorDes.ColorFaceUp(myColor);
+                                    color = ColorDes.ColorFaceUp(color);
                                 }
                                 else
                                 {
@@ -367,50 +363,50 @@ public class DrawnFinal : MonoBehaviour
                                     // stronger tint.
                                     if(distanceSqr < 0.8f)
                                     {
-                                        myColor.r = this.myColor.r + 0.1f;
-                                        myColor.g = this.myColor.g + 0.1f;
-                                        myColor.b = this.myColor.b + 0.1f;
-                                        myColor.a = 0.8f;
+                                        color.r = this.myColor.r + 0.1f;
+                                        color.g = this.myColor.g + 0.1f;
+                                        color.b = this.myColor.b + 0.1f;
+                                        color.a = 0.8f;
                                     }
                                     if (distanceSqr < 0.3f)
                                     {
-                                        myColor.r = this.myColor.r + 0.2f;
-                                        myColor.g = this.myColor.g + 0.2f;
-                                        myColor.b = this.myColor.b + 0.2f;
-                                        myColor.a = 0.5f;
+                                        color.r = this.myColor.r + 0.2f;
+                                        color.g = this.myColor.g + 0.2f;
+                                        color.b = this.myColor.b + 0.2f;
+                                        color.a = 0.5f;
                                     }
                                 }
                             }
                             else
                             {
-                                myColor = colors2[y * diffHorizontal + x];
+                                color = colors[y * diffHorizontal + x];
                             }
-                            if (colors2[y * diffHorizontal + x].a > 0.1f)
+                            if (colors[y * diffHorizontal + x].a > 0.1f)
                             {
-                                colors2[y * diffHorizontal + x] = myColor;
+                                colors[y * diffHorizontal + x] = color;
                             }
                             break;
                         default:
-                            myColor = this.myColor;
-                            myColor.a = 1;
+                            color = this.myColor;
+                            color.a = 1;
                             distanceSqr = GaussFalloff(Mathf.Sqrt(distanceSqr), R);
                             if (distanceSqr > 0)
                             {
                             }
                             else
                             {
-                                myColor = colors2[y * diffHorizontal + x];
+                                color = colors[y * diffHorizontal + x];
                             }
-                            if (colors2[y * diffHorizontal + x].a > 0.1f)
+                            if (colors[y * diffHorizontal + x].a > 0.1f)
                             {
-                                colors2[y * diffHorizontal + x] = myColor;
+                                colors[y * diffHorizontal + x] = color;
                             }
                             break;
                     }
                 }
             }
 
-            eraseTex.SetPixels(minY, minX, diffHorizontal, diffVertical, colors2, 0);
+            eraseTex.SetPixels(minX, minY, diffHorizontal, diffVertical, colors, 0);
             eraseTex.Apply();
             // The next frame's segment starts here, so fast moves draw continuous lines.
             from = to;
@@ -433,8 +429,8 @@ public class DrawnFinal : MonoBehaviour
                 }
                 if(effect != null)
                 {
-                    var k = Instantiate(effect, new Vector3(0, 0), Quaternion.identity) as GameObject;
-                    Destroy(k, 5);
+                    GameObject effectClone = Instantiate(effect, new Vector3(0, 0), Quaternion.identity);
+                    Destroy(effectClone, 5);
                 }
                 if (actionNext != null)
                 {
@@ -456,17 +452,17 @@ public class DrawnFinal : MonoBehaviour
             }
             else
             {
-                if (!checkClear1)
+                if (!clearEnded)
                 {
-                    checkClear1 = true;
+                    clearEnded = true;
                     actionNext1.SetActive(true);
                     if (currentObject2 != null)
                     {
                         Destroy(currentObject2);
                     }
                     currentObject1.SetActive(false);
-                    var k = Instantiate(effect1, transform.position, Quaternion.identity) as GameObject;
-                    Destroy(k, 5);
+                    GameObject effectClone = Instantiate(effect1, transform.position, Quaternion.identity);
+                    Destroy(effectClone, 5);
                 }
             }
         }
@@ -476,7 +472,7 @@ public class DrawnFinal : MonoBehaviour
         mode = MODE.DEL;
     }
 
-    void changemMaiCo()
+    void changeBrushColor()
     {
         if(mode == MODE.SEVEL)
         {
@@ -486,12 +482,12 @@ public class DrawnFinal : MonoBehaviour
 
     public void clearEraseTex()
     {
-        Color a = new Color(1, 1, 1, 0.002f);
+        Color empty = new Color(1, 1, 1, 0.002f);
         for (int i = 0; i < eraseTex.height; i++)
         {
             for (int j = 0; j < eraseTex.width; j++)
             {
-                eraseTex.SetPixel(j, i, a);
+                eraseTex.SetPixel(j, i, empty);
             }
         }
         eraseTex.Apply();
@@ -500,12 +496,12 @@ public class DrawnFinal : MonoBehaviour
     {
         // Samples a 10x10 grid; a texture narrower or shorter than 10 pixels gives a step of 0 and
         // the loop never ends.
-        int constant = eraseTex.width / 10;
-        int constant2 = eraseTex.height / 10;
+        int stepX = eraseTex.width / 10;
+        int stepY = eraseTex.height / 10;
         isClear = true;
-        for (int i = 0; i < eraseTex.width; i += constant)
+        for (int i = 0; i < eraseTex.width; i += stepX)
         {
-            for (int j = 0; j < eraseTex.height; j += constant2)
+            for (int j = 0; j < eraseTex.height; j += stepY)
             {
                 if (eraseTex.GetPixel(i, j).a > 0.02f)
                 {
@@ -521,20 +517,20 @@ public class DrawnFinal : MonoBehaviour
     }
     public bool checkFill()
     {
-        int constant = eraseTex.width / 10;
-        int constant2 = eraseTex.height / 10;
+        int stepX = eraseTex.width / 10;
+        int stepY = eraseTex.height / 10;
         isFill = true;
-        int check = 0, check1=0;
-        for (int i = 0; i < eraseTex.width; i += constant)
+        int differing = 0, opaque = 0;
+        for (int i = 0; i < eraseTex.width; i += stepX)
         {
-            for (int j = 0; j < eraseTex.height; j += constant2)
+            for (int j = 0; j < eraseTex.height; j += stepY)
             {
                 if (coverTex.GetPixel(i, j).a > 0.02f)
                 {
-                        check1++;
+                        opaque++;
                     if (eraseTex.GetPixel(i, j) != coverTex.GetPixel(i, j))
                     {
-                        check++;
+                        differing++;
                     }
                 }
             }
@@ -542,8 +538,8 @@ public class DrawnFinal : MonoBehaviour
 
         // Counts only opaque cover samples; passes when at most 10% differ. With no opaque
         // samples, 0/0 is NaN, which fails the > test, so it passes.
-        float aa = (float)check / (float)check1;
-        if (aa > 0.1f)
+        float share = (float)differing / opaque;
+        if (share > 0.1f)
         {
             isFill = false;
             return false;
