@@ -4,11 +4,11 @@ using GoogleMobileAds.Api;
 public class GameManager : MonoBehaviour {
 
     private static string BANNERID_ANDROID = "ca-app-pub-0000000000000000/0000000000";
-    private static string INTERSTITITALID_ANDROID = "ca-app-pub-0000000000000000/1111111111";
+    private static string INTERSTITIALID_ANDROID = "ca-app-pub-0000000000000000/1111111111";
     private static string BANNERID_IOS = "ca-app-pub-0000000000000000/0000000000";
-    private static string INTERSTITITALID_IOS = "ca-app-pub-0000000000000000/1111111111";
+    private static string INTERSTITIALID_IOS = "ca-app-pub-0000000000000000/1111111111";
     private static string BANNERID = string.Empty;
-    private static string INTERSTITITALID = string.Empty;
+    private static string INTERSTITIALID = string.Empty;
     private static BannerView bannerView;
     private static AdRequest request;
     private static InterstitialAd interstitial;
@@ -26,21 +26,20 @@ public class GameManager : MonoBehaviour {
     {
         // Android IDs are chosen on every platform; the iOS fields are never read.
         BANNERID = BANNERID_ANDROID;
-        INTERSTITITALID = INTERSTITITALID_ANDROID;
+        INTERSTITIALID = INTERSTITIALID_ANDROID;
 
         // The static flag keeps the banner and interstitial from being created again when this
         // object reloads with a scene.
-        if (!check)
+        if (!adsRequested)
         {
 
             bannerView = new BannerView(BANNERID, AdSize.SmartBanner, AdPosition.Top);
             request = new AdRequest.Builder().Build();
             bannerView.LoadAd(request);
 
-            interstitial = new InterstitialAd(INTERSTITITALID);
-            AdRequest request123 = new AdRequest.Builder().Build();
-            interstitial.LoadAd(request123);
-            check = true;
+            interstitial = new InterstitialAd(INTERSTITIALID);
+            interstitial.LoadAd(new AdRequest.Builder().Build());
+            adsRequested = true;
         }
 
     }
@@ -93,9 +92,8 @@ public class GameManager : MonoBehaviour {
         if (interstitial.IsLoaded())
         {
             interstitial.Show();
-            interstitial = new InterstitialAd(INTERSTITITALID);
-            AdRequest request123 = new AdRequest.Builder().Build();
-            interstitial.LoadAd(request123);
+            interstitial = new InterstitialAd(INTERSTITIALID);
+            interstitial.LoadAd(new AdRequest.Builder().Build());
         }
     }
 
@@ -108,5 +106,5 @@ public class GameManager : MonoBehaviour {
 
     static float soundLength;
 
-    static bool check;
+    static bool adsRequested;
 }
