@@ -44,7 +44,7 @@ public class Banh : MonoBehaviour
             transform.GetComponent<SpriteRenderer>().enabled = false;
             objectActive.SetActive(true);
 
-            GameObject effectClone = (GameObject)Instantiate(effect, col.gameObject.transform.position, Quaternion.identity);
+            GameObject effectClone = Instantiate(effect, col.gameObject.transform.position, Quaternion.identity);
             // The effect clone is destroyed after 5 seconds, independently of this coroutine.
             Destroy(effectClone, 5);
             yield return new WaitForSeconds(0.5f);
@@ -58,7 +58,7 @@ public class Banh : MonoBehaviour
             yield return new WaitForSeconds(1f);
             transform.GetComponent<SpriteRenderer>().enabled = false;
             objectActive.SetActive(true);
-            GameObject effectClone = (GameObject)Instantiate(effect, col.gameObject.transform.position, Quaternion.identity);
+            GameObject effectClone = Instantiate(effect, col.gameObject.transform.position, Quaternion.identity);
             Destroy(effectClone, 5);
             yield return new WaitForSeconds(1f);
             // ManDen must be active in the scene when this runs.

@@ -36,9 +36,9 @@ public class TraiTi : MonoBehaviour
             transform.GetChild(0).gameObject.SetActive(false);
         }
 
-        GameObject a = Instantiate(effect, this.gameObject.transform.position, Quaternion.identity);
+        GameObject effectClone = Instantiate(effect, this.gameObject.transform.position, Quaternion.identity);
         // The effect clone removes itself after 5 s.
-        Destroy(a, 5);
+        Destroy(effectClone, 5);
     }
 
     IEnumerator DelayTime()
