@@ -119,10 +119,10 @@ public class ManagerItem2 : MonoBehaviour {
 	IEnumerator MoveClickItem (int id, GameObject[] listItem, GameObject[] listItemMove, GameObject[] listButton)
 	{
 		AudioManager.audioManager.PlaySingle (audioClip,false);
-		GameObject iTem = Instantiate (listItemMove[id], listButton[id].transform.position, Quaternion.identity);
-		iTween.MoveTo (iTem, iTween.Hash("position", listItem[id].transform.position, "time", 1, "easetype", iTween.EaseType.linear));
+		GameObject item = Instantiate (listItemMove[id], listButton[id].transform.position, Quaternion.identity);
+		iTween.MoveTo (item, iTween.Hash("position", listItem[id].transform.position, "time", 1, "easetype", iTween.EaseType.linear));
 		yield return new WaitForSeconds (1);
-		Destroy (iTem);
+		Destroy (item);
 		for (int i = 0; i < listItem.Length; i++)
 		{
 			if (id == i)

@@ -71,13 +71,13 @@ public class ManagerItem4 : MonoBehaviour
     IEnumerator MoveClickItem(int id, Sprite[] listItem, GameObject[] listItemMove, GameObject[] listButton)
     {
         AudioManager.audioManager.PlaySingle(audioClip, false);
-        GameObject iTem = Instantiate(listItemMove[id], listButton[id].transform.position, Quaternion.identity);
-        iTween.MoveTo(iTem, iTween.Hash("position", dauNvNam.transform.position, "time", 1f, "easetype", iTween.EaseType.linear));
+        GameObject item = Instantiate(listItemMove[id], listButton[id].transform.position, Quaternion.identity);
+        iTween.MoveTo(item, iTween.Hash("position", dauNvNam.transform.position, "time", 1f, "easetype", iTween.EaseType.linear));
         // The copy is destroyed at 1 s, two thirds of the way into this 1.5 s scale. From scale 1
         // it ends near 2.0, not 2.5.
-        iTween.ScaleTo(iTem, iTween.Hash("scale", new Vector3(2.5f, 2.5f), "time", 1.5f, "easetype", iTween.EaseType.linear));
+        iTween.ScaleTo(item, iTween.Hash("scale", new Vector3(2.5f, 2.5f), "time", 1.5f, "easetype", iTween.EaseType.linear));
         yield return new WaitForSeconds(1f);
-        Destroy(iTem);
+        Destroy(item);
 
         // Acts only where a equals id. An id at or beyond listSpriteNam.Length leaves the head
         // unchanged.
@@ -99,11 +99,11 @@ public class ManagerItem4 : MonoBehaviour
     IEnumerator MoveClickItem1(int id, Sprite[] listItem, GameObject[] listItemMove, GameObject[] listButton)
     {
         AudioManager.audioManager.PlaySingle(audioClip, false);
-        GameObject iTem = Instantiate(listItemMove[id], listButton[id].transform.position, Quaternion.identity);
-        iTween.MoveTo(iTem, iTween.Hash("position", dauNvNu.transform.position, "time", 1f, "easetype", iTween.EaseType.linear));
-        iTween.ScaleTo(iTem, iTween.Hash("scale", new Vector3(2.5f, 2.5f), "time", 1.5f, "easetype", iTween.EaseType.linear));
+        GameObject item = Instantiate(listItemMove[id], listButton[id].transform.position, Quaternion.identity);
+        iTween.MoveTo(item, iTween.Hash("position", dauNvNu.transform.position, "time", 1f, "easetype", iTween.EaseType.linear));
+        iTween.ScaleTo(item, iTween.Hash("scale", new Vector3(2.5f, 2.5f), "time", 1.5f, "easetype", iTween.EaseType.linear));
         yield return new WaitForSeconds(1);
-        Destroy(iTem);
+        Destroy(item);
 
         for (int a = 0; a < listSpriteNu.Length; a++)
         {

@@ -91,11 +91,11 @@ public class ManagerItem5 : MonoBehaviour
     IEnumerator MoveClickItem(int id, GameObject[] listItem, GameObject[] listItemMove, GameObject[] listButton)
     {
         AudioManager.audioManager.PlaySingle(audioClip, false);
-        GameObject iTem = Instantiate(listItemMove[id], listButton[id].transform.position, Quaternion.identity);
+        GameObject item = Instantiate(listItemMove[id], listButton[id].transform.position, Quaternion.identity);
         // The move ends at 1 s, the same moment the copy is destroyed.
-        iTween.MoveTo(iTem, iTween.Hash("position", listItem[id].transform.position, "time", 1f, "easetype", iTween.EaseType.linear));
+        iTween.MoveTo(item, iTween.Hash("position", listItem[id].transform.position, "time", 1f, "easetype", iTween.EaseType.linear));
         yield return new WaitForSeconds(1);
-        Destroy(iTem);
+        Destroy(item);
 
         // Every other item in the same group is deactivated, so at most one per group stays
         // visible. Other groups are untouched.
