@@ -21,12 +21,11 @@ public class ColorDes : MonoBehaviour
     /// </summary>
     public static Color ColorFaceUp(Color input)
     {
-        Color temp=input;
-        if(temp.a<1)
+        if(input.a<1)
         {
-            temp.a += 0.5f;
+            input.a += 0.5f;
         }
-        return temp;
+        return input;
     }
 
     /// <summary>
@@ -34,8 +33,8 @@ public class ColorDes : MonoBehaviour
     /// </summary>
     public static bool Compare(Color x, Color y)
     {
-        Color abc = x - y;
-        if (new Vector3(abc.r, abc.g, abc.b).magnitude < 0.1f)
+        Color diff = x - y;
+        if (new Vector3(diff.r, diff.g, diff.b).magnitude < 0.1f)
         {
             return true;
         }
@@ -47,8 +46,8 @@ public class ColorDes : MonoBehaviour
     /// </summary>
     public static bool CompareValue(Color x, Color y, float f)
     {
-        Color abc = x - y;
-        if (new Vector3(abc.r, abc.g, abc.b).magnitude < f)
+        Color diff = x - y;
+        if (new Vector3(diff.r, diff.g, diff.b).magnitude < f)
         {
             return true;
         }
