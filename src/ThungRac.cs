@@ -8,15 +8,15 @@ public class ThungRac : MonoBehaviour {
 	public GameObject actionNext;
 	private int dem;
 	public GameObject effect;
-	private bool check;
+	private bool firstTap;
     public AudioClip audioClip;
 
 	/// <summary>
-	/// check starts true, so only the first tap opens the lid. Later taps close it and finish the
-	/// step.
+	/// firstTap starts true, so only the first tap opens the lid. Later taps close it and finish
+	/// the step.
 	/// </summary>
 	void Start () {
-		check = true;
+		firstTap = true;
 		dem = 0;
 	}
 	
@@ -28,10 +28,10 @@ public class ThungRac : MonoBehaviour {
 	{
 		// Plays on every tap, whichever branch runs.
 		AudioManager.audioManager.PlaySingle (audioClip,false);
-		if (check == true)
+		if (firstTap == true)
 		{
 			StartCoroutine(DelayTime());
-			check = false;
+			firstTap = false;
 		}
 		else
 		{
